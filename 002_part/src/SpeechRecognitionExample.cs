@@ -59,10 +59,9 @@ public class SpeechRecognitionExample : MonoBehaviour, ISpeechRecognitionListene
 	/// </summary>
 	private Rect touchZone = new Rect(0f,0f,0f,0f);
 	/// <summary>
-	/// Starts as Portrait, so a device that opens in portrait keeps the empty zone until it
-	/// rotates.
+	/// Starts as Unknown, which no screen reports, so the first Update builds the zone.
 	/// </summary>
-	private ScreenOrientation currentOrientation = ScreenOrientation.Portrait;
+	private ScreenOrientation currentOrientation = ScreenOrientation.Unknown;
     
     
 	public void OnBeginningOfSpeech()
