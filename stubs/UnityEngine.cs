@@ -14,6 +14,19 @@ namespace UnityEngine
 	{
 		public const float FrameTime = 0.1f;
 		static List<GameObject> objects = new List<GameObject>();
+		internal static bool building;
+
+		/// <summary>
+		/// As in Unity, the screen may not be read while a behaviour is built, from its constructor
+		/// or a field initializer.
+		/// </summary>
+		internal static void RefuseWhileBuilding(string member)
+		{
+			if (building)
+			{
+				throw new InvalidOperationException("get_" + member + " is not allowed to be called from a MonoBehaviour constructor (or instance field initializer)");
+			}
+		}
 
 		internal static void Add(GameObject gameObject)
 		{
@@ -125,11 +138,26 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Adds a component; a behaviour added to an active object gets OnEnable at once.
+		/// Adds a component; a behaviour added to an active object gets OnEnable at once. One whose
+		/// construction fails is printed and not added.
 		/// </summary>
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T();
+			T component;
+			Engine.building = true;
+			try
+			{
+				component = new T();
+			}
+			catch (TargetInvocationException e)
+			{
+				Console.WriteLine(e.InnerException.GetType().Name + " building " + typeof(T).Name + ": " + e.InnerException.Message);
+				return null;
+			}
+			finally
+			{
+				Engine.building = false;
+			}
 			component.gameObject = this;
 			components.Add(component);
 			if (component is MonoBehaviour && activeInHierarchy)
@@ -380,9 +408,21 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1080;
-		public static int height = 1920;
+		static int screenWidth = 1080;
+		static int screenHeight = 1920;
 		public static ScreenOrientation orientation = ScreenOrientation.Portrait;
+
+		public static int width
+		{
+			get { Engine.RefuseWhileBuilding("width"); return screenWidth; }
+			set { screenWidth = value; }
+		}
+
+		public static int height
+		{
+			get { Engine.RefuseWhileBuilding("height"); return screenHeight; }
+			set { screenHeight = value; }
+		}
 	}
 
 	public enum TextAnchor

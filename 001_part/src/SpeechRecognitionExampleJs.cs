@@ -6,9 +6,9 @@ public class SpeechRecognitionExampleJs : MonoBehaviour, ISpeechRecognitionListe
     private GUIStyle fontStyle = new GUIStyle();
     private string lastResults = string.Empty;
     /// <summary>
-    /// This covers the second quarter of the screen height, across the full width.
+    /// Set in Start to the second quarter of the screen height, across the full width.
     /// </summary>
-    private Rect touchZone = new Rect(0, Screen.height / 4f, Screen.width, Screen.height / 4f);
+    private Rect touchZone;
     private ScreenOrientation currentOrientation = ScreenOrientation.Portrait;
     [NonSerialized]
     private static Vector2 relativePosition = new Vector2(1, 1);
@@ -35,6 +35,7 @@ public class SpeechRecognitionExampleJs : MonoBehaviour, ISpeechRecognitionListe
     public void Start () {
         fontStyle.fontSize = 16;fontStyle.alignment = TextAnchor.MiddleCenter;
         SpeechRecognition.AddSpeechRecognitionListerenJs(this);
+        touchZone = new Rect(0, Screen.height / 4f, Screen.width, Screen.height / 4f);
         SpeechRecognition.SetTouchToListenZone(touchZone, true);
     }
     public void Update () {
