@@ -148,7 +148,7 @@ public class SpeechRecognition : MonoBehaviour
 			if (touchToListen && Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began && zone.Contains(Input.GetTouch(0).position))
 			{
 				listening = true;
-				Tell(1);
+				Tell(IDLE);
 			}
 			return;
 		}
@@ -167,12 +167,12 @@ public class SpeechRecognition : MonoBehaviour
 			{
 				listener.OnError(ERROR_SPEECH_TIMEOUT, "No speech input");
 			}
-			Tell(0);
+			Tell(NOT_INITIALIZED);
 			return;
 		}
-		Tell(2);
-		Tell(3);
-		Tell(4);
+		Tell(LISTENING_TO_SOUND);
+		Tell(LISTINING_TO_SPEECH_INIT);
+		Tell(LISTENING_TO_SPEECH);
 		results = new[] { heard.Trim() };
 		resultFrame = Time.frameCount;
 		foreach (ISpeechRecognitionListener listener in listeners)
@@ -183,7 +183,7 @@ public class SpeechRecognition : MonoBehaviour
 		{
 			listener.OnResults(string.Join("\n", results));
 		}
-		Tell(0);
+		Tell(NOT_INITIALIZED);
 	}
 
 	/// <summary>
