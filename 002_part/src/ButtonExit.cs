@@ -20,8 +20,7 @@ public class ButtonExit : MonoBehaviour
 		{
 			if (But1.HitTest (Input.GetTouch (0).position)) 
 			{
-				Touch touch = Input.GetTouch(0);
-				if (touch.phase == TouchPhase.Began) 
+				if (Input.GetTouch(0).phase == TouchPhase.Began) 
 				{
 					But1.enabled = false;
 					But2.enabled = true;

@@ -69,8 +69,7 @@ public class MicScript : MonoBehaviour
 		{
 			if (Button1.HitTest (Input.GetTouch (0).position)) 
 			{
-				Touch touch = Input.GetTouch(0);
-				if (touch.phase == TouchPhase.Began) 
+				if (Input.GetTouch(0).phase == TouchPhase.Began) 
 				{
 					Button1.enabled = false;
 					Button2.enabled = true;
