@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The touch jobs of the game scene, played through the start's commands.
+/// The game scene's buttons, loading screen, ads and random, played through the start's commands.
 /// </summary>
 public class GameTests
 {

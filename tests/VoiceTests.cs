@@ -3,7 +3,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// The voice jobs: touch the listen band, then say a command, through the start's commands.
+/// Voice commands in both scenes: touch the listen band, then say a command.
 /// </summary>
 public class VoiceTests
 {
